@@ -137,15 +137,9 @@ public class JobTests
     {
         StartLevel();
         var ship = Find("player1");
-        var jam = Drop(false, ship.transform.position);
-        Program.Do("0.1");
-        Assert.DoesNotContain(jam, Host.Objects);
+        HitAndShow(ship, false, "Alex Marlow : 1");
         Assert.Equal(1, ship.GetComponent<healing>().score);
-        Assert.Contains("Alex Marlow : 1", Host.Labels);
-        var meteor = Drop(true, ship.transform.position);
-        Program.Do("0.1");
-        Assert.DoesNotContain(meteor, Host.Objects);
-        Assert.Contains("Alex Marlow : 0", Host.Labels);
+        HitAndShow(ship, true, "Alex Marlow : 0");
         Assert.Contains("Sam Rivet : 0", Host.Labels);
     }
 
@@ -154,16 +148,19 @@ public class JobTests
     {
         StartLevel();
         var ship = Find("player2");
-        var meteor = Drop(true, ship.transform.position);
-        Program.Do("0.1");
-        Assert.DoesNotContain(meteor, Host.Objects);
+        HitAndShow(ship, true, "Sam Rivet : -1");
         Assert.Equal(-1, ship.GetComponent<healing2>().score);
-        Assert.Contains("Sam Rivet : -1", Host.Labels);
-        var jam = Drop(false, ship.transform.position);
-        Program.Do("0.1");
-        Assert.DoesNotContain(jam, Host.Objects);
-        Assert.Contains("Sam Rivet : 0", Host.Labels);
+        HitAndShow(ship, false, "Sam Rivet : 0");
         Assert.Contains("Alex Marlow : 0", Host.Labels);
+    }
+
+    // A jam or meteor dropped onto the ship is gone after a few frames, and the label shows the score.
+    static void HitAndShow(GameObject ship, bool meteor, string label)
+    {
+        var hit = Drop(meteor, ship.transform.position);
+        Program.Do("0.1");
+        Assert.DoesNotContain(hit, Host.Objects);
+        Assert.Contains(label, Host.Labels);
     }
 
     [Fact]
@@ -184,23 +181,25 @@ public class JobTests
     public void MeteorIsRemovedAtTheWallAndOnAPlayer()
     {
         StartLevel();
-        var meteor = Drop(true, new Vector3(20, 0, 0));
-        Program.Do("7");
-        Assert.DoesNotContain(meteor, Host.Objects);
+        AssertRemovedOnTheWay(true);
         // A "Player" that keeps no score, so that only boom3 can remove the meteor.
         Find("DestructionWall").tag = "Player";
-        meteor = Drop(true, new Vector3(20, 0, 0));
-        Program.Do("7");
-        Assert.DoesNotContain(meteor, Host.Objects);
+        AssertRemovedOnTheWay(true);
     }
 
     [Fact]
     public void JamIsRemovedAtTheWall()
     {
         StartLevel();
-        var jam = Drop(false, new Vector3(20, 0, 0));
+        AssertRemovedOnTheWay(false);
+    }
+
+    // Dropped at the spawn line at the height of no ship, it is gone once it has crossed the screen.
+    static void AssertRemovedOnTheWay(bool meteor)
+    {
+        var dropped = Drop(meteor, new Vector3(20, 0, 0));
         Program.Do("7");
-        Assert.DoesNotContain(jam, Host.Objects);
+        Assert.DoesNotContain(dropped, Host.Objects);
     }
 
     [Fact]
