@@ -1,4 +1,3 @@
-using console = UnityEngine.Debug;
 using System.Collections;
 using UnityEngine;
 

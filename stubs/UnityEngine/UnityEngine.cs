@@ -44,8 +44,6 @@ namespace UnityEngine
 
     public static class GUI { public static void Label(Rect position, string text) => Host.Labels.Add(text); }
 
-    public static class Debug { }
-
     public static class Application
     {
         public static void LoadLevel(string name) => Host.Next = Host.Scenes.FindIndex(s => s.name == name);
