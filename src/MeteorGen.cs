@@ -5,7 +5,7 @@ public class MeteorGen : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Spawns exactly one meteor, at this object's position, when the scene starts.
-        var boule = GameObject.Instantiate(meteor, transform.position, Quaternion.identity);
+        GameObject.Instantiate(meteor, transform.position, Quaternion.identity);
 	}
 	
 	// Update is called once per frame
