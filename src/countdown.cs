@@ -14,7 +14,7 @@ public class countdown : MonoBehaviour
     {                                                                       
         timeLeft -= Time.deltaTime;                                         
 
-        // . If timeLeft is less than or equal to 0: Call the GameOver function
+        // If timeLeft is less than or equal to 0, call GameOver
         if (timeLeft <= 0)                        
         {                                                                   
             // Runs on every frame once time is up, but loading scene 0 unloads this object anyway.

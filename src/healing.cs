@@ -16,7 +16,7 @@ public class healing : MonoBehaviour {
     }
 
 	void OnCollisionEnter2D (Collision2D coll) {       
-        // Check the GameObject tag against our chosen tag………     
+        // Check the GameObject tag against our chosen tag     
         if (coll.gameObject.tag == "Jam")                
         {
             // The jam is removed before it is counted, so it cannot be caught twice.

@@ -20,7 +20,7 @@ public class healing2 : MonoBehaviour {
 	
 	void OnCollisionEnter2D (Collision2D coll) 
     {       
-        // Check the GameObject tag against our chosen tag………     
+        // Check the GameObject tag against our chosen tag     
         if (coll.gameObject.tag == "Jam")
         {
             // Same scoring rules as healing: jam adds one point, a meteor takes one away.
